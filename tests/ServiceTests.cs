@@ -55,8 +55,8 @@ public class ServiceTests
     [Fact]
     public void CompetitorRatesAndChanges()
     {
-        DateTime day = new(2027, 1, 1), collected = new(2026, 12, 1);
-        RoomRate Rate(int domain, int stay, decimal rate) => new() { PropertySourceDomainId = domain, StayDate = day.AddDays(stay), Rate = rate, CollectedDate = collected };
+        DateTime day = new(2027, 1, 1);
+        RoomRate Rate(int domain, int stay, decimal rate) => new() { PropertySourceDomainId = domain, StayDate = day.AddDays(stay), Rate = rate, CollectedDate = day };
         collector.SaveRoomRates(new() { Rate(1, 0, 100), Rate(1, 1, 110.5m), Rate(1, 5, 1), Rate(2, 0, 90) });
         Assert.Equal(3, collector.ListCompetitorRate(1, 1, "USD", null, day, day.AddDays(1), null).Count);
         Assert.Equal(90, collector.ListCompetitorRate(1, 1, "USD", "2", day, null, null).Single().Rate);
